@@ -1,0 +1,39 @@
+using UnityEngine;
+
+/// <summary>
+/// Follows the object tagged "carrier" and turns on the "stopper" each time it jumps.
+/// </summary>
+public class relocatepos3 : MonoBehaviour {
+    const float firstpos = 4.31f;
+    float distance;
+    private GameObject player0;
+    public Transform ground;
+    float dist;
+    int dist2;
+    GameObject stopper;
+
+    Random num;
+
+    // Use this for initialization
+    void Start()
+    {
+        // Tag lookups find only active objects, so the stopper must be active at start.
+        stopper = GameObject.FindGameObjectWithTag("stopper");
+        player0 = GameObject.FindGameObjectWithTag("carrier");
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        dist = player0.gameObject.transform.position.x - transform.position.x;
+        dist2 = (int)dist;
+        Mathf.Abs(dist2);
+        // Exact 50-unit gap after truncation triggers the jump.
+        if (dist2 == 50)
+        {
+            stopper.gameObject.SetActive(true);
+            // Jumps directly to the carrier's x at a fixed height.
+            transform.position = new Vector3(player0.transform.position.x, firstpos);
+        }
+    }
+}
