@@ -39,6 +39,7 @@ public class LGLevelLoader : MonoBehaviour
         LoadingText.text = "Loading Progress " + LoadingProgress + "%";
         // notingame set to 1 lets LGManager generate extra scenery on levels above 4.
         PlayerPrefs.SetInt("notingame", 1);
+        PlayerPrefs.SetInt("notfirstlevels", 1);
         PlayerPrefs.SetInt("level", levelnum);
         PlayerPrefs.SetString("levelname", LevelToLoad);
         PlayerPrefs.SetInt("countpref", 0);

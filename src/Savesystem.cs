@@ -11,7 +11,7 @@ public class Savesystem : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		//loads the checkpoint
-		x = PlayerPrefs.GetFloat ("posx");
+		x = PlayerPrefs.GetFloat ("Cposx");
 		y = -0.6f;
 		transform.position = new Vector3 (x, y, -16);
 	}
@@ -29,5 +29,6 @@ public class Savesystem : MonoBehaviour {
 	}
 	public void loadstate()
 	{
+		transform.position = new Vector3 (PlayerPrefs.GetFloat ("Cposx"), PlayerPrefs.GetFloat ("Cposy"), PlayerPrefs.GetFloat ("Cposz"));
 	}
 }
