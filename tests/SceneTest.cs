@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts from an empty scene "a1", empty PlayerPrefs and a seeded Random, and does
+/// Unity's part: makes objects, runs frames, sends clicks and contacts.
+/// </summary>
+public abstract class SceneTest
+{
+    protected SceneTest()
+    {
+        PlayerPrefs.DeleteAll();
+        Time.timeScale = 1;
+        AudioListener.volume = 1;
+        Screen.orientation = ScreenOrientation.Unknown;
+        Social.reported.Clear();
+        SceneManager.scenes.Clear();
+        SceneManager.LoadScene("a1");
+        Random.InitState(7);
+    }
+
+    protected static GameObject Make(string name, string tag = "Untagged", float x = 0, float y = 0)
+    {
+        GameObject obj = new GameObject(name);
+        obj.tag = tag;
+        obj.transform.position = new Vector3(x, y);
+        obj.AddComponent<Collider2D>();
+        return obj;
+    }
+
+    protected static T Add<T>(string name) where T : Component, new()
+    {
+        return new GameObject(name).AddComponent<T>();
+    }
+
+    protected static GameObject Ui(string name)
+    {
+        return Add<UnityEngine.UI.Image>(name).gameObject;
+    }
+
+    /// <summary>
+    /// A contact as the host reports it: each object gets the other's collider.
+    /// </summary>
+    protected static void Touch(GameObject a, GameObject b, string message = "OnTriggerEnter2D")
+    {
+        a.SendMessage(message, b.GetComponent<Collider2D>());
+        b.SendMessage(message, a.GetComponent<Collider2D>());
+    }
+
+    protected static void Frames(int count)
+    {
+        PlayerLoop.Run(count);
+    }
+
+    protected static List<GameObject> Named(string name)
+    {
+        return GameObject.scene.FindAll(obj => obj.name == name);
+    }
+}
