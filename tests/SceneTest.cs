@@ -15,6 +15,7 @@ public abstract class SceneTest
     {
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1;
+        Time.time = 0;
         AudioListener.volume = 1;
         Screen.orientation = ScreenOrientation.Unknown;
         Social.reported.Clear();
