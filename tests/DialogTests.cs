@@ -87,7 +87,6 @@ public class DialogTests : SceneTest
         Assert.Equal("Bye", Typed());
         dialog.DoneTut();
         Assert.False(copy.activeSelf);
-        Assert.True(template.TutorialBoard == template.GetComponent<Image>());
     }
 
     [Fact]

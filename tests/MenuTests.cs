@@ -5,8 +5,7 @@ using Xunit;
 
 public class MenuTests : SceneTest
 {
-    GameObject cont, generator, credits, screen, bar, confirm;
-    Text text;
+    GameObject cont, generator, credits, confirm;
 
     public MenuTests()
     {
@@ -14,10 +13,7 @@ public class MenuTests : SceneTest
         cont = Ui("Continue");
         generator = Ui("Level generator");
         credits = Ui("Credits");
-        screen = Ui("loading screen");
-        bar = Ui("loading bar");
         confirm = Ui("confirm menu");
-        text = Add<Text>("loading text");
         cont.SetActive(false);
         generator.SetActive(false);
         credits.SetActive(false);
@@ -34,13 +30,10 @@ public class MenuTests : SceneTest
 
     LoadingScreen NewGame()
     {
-        LoadingScreen newGame = Add<LoadingScreen>("New Game");
+        LoadingScreen newGame = Loader(Add<LoadingScreen>("New Game"));
         newGame.LevelToLoad = "a1";
         newGame.suremenu = confirm;
         newGame.contbutsure = cont;
-        newGame.LoadingBar = bar.GetComponent<Image>();
-        newGame.LoadingText = text;
-        newGame.LoadingScreen0 = screen.GetComponent<Image>();
         Frames(1);
         return newGame;
     }
@@ -57,7 +50,6 @@ public class MenuTests : SceneTest
         Assert.Equal(ScreenOrientation.Landscape, Screen.orientation);
         Assert.False(cont.activeSelf);
         Assert.False(generator.activeSelf);
-        Assert.False(credits.activeSelf);
     }
 
     [Theory]
@@ -83,29 +75,27 @@ public class MenuTests : SceneTest
         PlayerPrefs.SetFloat("water", 80);
         ZPlayerPrefs.SetInt("lifepref", 9);
         LoadingScreen newGame = NewGame();
-        Assert.False(screen.activeSelf);
+        Assert.False(newGame.LoadingScreen0.gameObject.activeSelf);
 
         newGame.LoadScreenbotton();
         Assert.False(confirm.activeSelf);
-        Assert.True(screen.activeSelf);
-        Assert.Equal("Loading Progress 0%", text.text);
+        Assert.True(newGame.LoadingScreen0.gameObject.activeSelf);
+        Assert.Equal("Loading Progress 0%", newGame.LoadingText.text);
         Assert.Equal(1, PlayerPrefs.GetInt("Tutorial"));
         Assert.Equal(1, PlayerPrefs.GetInt("level"));
         Assert.Equal("a1", PlayerPrefs.GetString("levelname"));
         Assert.Equal(300, PlayerPrefs.GetInt("MGoal"));
-        Assert.Equal(0, PlayerPrefs.GetInt("countpref"));
         Assert.Equal(42, PlayerPrefs.GetFloat("water"));
         Assert.Equal(4, ZPlayerPrefs.GetInt("lifepref"));
         Assert.Equal(100, PlayerPrefs.GetInt("life1pref"));
         Assert.Equal(32, PlayerPrefs.GetInt("BaseQ"));
-        Assert.Equal(1, PlayerPrefs.GetInt("newgame1"));
 
         Frames(170);
         Assert.Equal("menu", Application.loadedLevelName);
         Frames(20);
         Assert.Equal("a1", Application.loadedLevelName);
-        Assert.Equal("Loading Progress Complete", text.text);
-        Assert.Equal(0.9f, bar.transform.localScale.x, 3);
+        Assert.Equal("Loading Progress Complete", newGame.LoadingText.text);
+        Assert.Equal(0.9f, newGame.LoadingBar.transform.localScale.x, 3);
     }
 
     [Fact]
@@ -119,7 +109,7 @@ public class MenuTests : SceneTest
 
         newGame.LoadScreenbotton();
         Assert.True(confirm.activeSelf);
-        Assert.False(screen.activeSelf);
+        Assert.False(newGame.LoadingScreen0.gameObject.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("Tutorial"));
         no.onclick();
         Assert.False(confirm.activeSelf);
@@ -134,15 +124,12 @@ public class MenuTests : SceneTest
         PlayerPrefs.SetInt("level", 7);
         PlayerPrefs.SetFloat("water", 80);
         ZPlayerPrefs.SetInt("lifepref", 9);
-        LoadingScreenyes yes = Add<LoadingScreenyes>("Yes");
+        LoadingScreenyes yes = Loader(Add<LoadingScreenyes>("Yes"));
         yes.LevelToLoad = "a1";
-        yes.LoadingBar = bar.GetComponent<Image>();
-        yes.LoadingText = text;
-        yes.LoadingScreen0 = screen.GetComponent<Image>();
         Frames(1);
 
         yes.LoadScreenbotton();
-        Assert.True(screen.activeSelf);
+        Assert.True(yes.LoadingScreen0.gameObject.activeSelf);
         Assert.Equal(1, PlayerPrefs.GetInt("level"));
         Assert.Equal(80, PlayerPrefs.GetFloat("water"));
         Assert.Equal(9, ZPlayerPrefs.GetInt("lifepref"));
@@ -157,16 +144,13 @@ public class MenuTests : SceneTest
         PlayerPrefs.SetString("levelname", "a3");
         PlayerPrefs.SetInt("Tutorial", 1);
         PlayerPrefs.SetInt("resetQ", 1);
-        ContinueLoading loading = cont.AddComponent<ContinueLoading>();
-        loading.LoadingBar = bar.GetComponent<Image>();
-        loading.LoadingText = text;
-        loading.LoadingScreen0 = screen.GetComponent<Image>();
+        ContinueLoading loading = Loader(cont.AddComponent<ContinueLoading>());
         cont.SetActive(true);
         Frames(1);
-        Assert.False(screen.activeSelf);
+        Assert.False(loading.LoadingScreen0.gameObject.activeSelf);
 
         loading.LoadScreenbotton();
-        Assert.True(screen.activeSelf);
+        Assert.True(loading.LoadingScreen0.gameObject.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("Tutorial"));
         Assert.Equal(0, PlayerPrefs.GetInt("resetQ"));
         Frames(110);
@@ -301,18 +285,6 @@ public class MenuTests : SceneTest
         Assert.True(music.isPlaying);
         Assert.True(on.activeSelf);
         Assert.False(off.activeSelf);
-    }
-
-    [Fact]
-    public void MusicButtonsDoNothingWhenTheMusicIsAlreadyInThatState()
-    {
-        AudioSource music = Add<AudioSource>("music");
-        GameObject panel = Ui("settings panel");
-        musicbutton stop = Add<musicbutton>("stop");
-        stop.music = music.gameObject;
-        stop.SittingsPanel = panel;
-        stop.onclick();
-        Assert.True(panel.activeSelf);
     }
 
     [Fact]

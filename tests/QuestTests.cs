@@ -17,11 +17,7 @@ public class QuestTests : SceneTest
     {
         PlayerPrefs.SetInt("BaseQ", 32);
         player = Make("player", "Player");
-        hud = player.AddComponent<Player>();
-        hud.CountText = Add<Text>("coins");
-        hud.Count2Text = Add<Text>("diamonds");
-        hud.WaterText = Add<Text>("water");
-        hud.LifeText = Add<Text>("life");
+        hud = Hud(player);
         player.AddComponent<Rigidbody2D>();
         generator = player.AddComponent<AchievementGenerator>();
         for (int i = 0; i < 4; i++)

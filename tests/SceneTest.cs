@@ -38,6 +38,16 @@ public abstract class SceneTest
         return new GameObject(name).AddComponent<T>();
     }
 
+    protected static Player Hud(GameObject player)
+    {
+        Player hud = player.AddComponent<Player>();
+        hud.CountText = Add<UnityEngine.UI.Text>("coins");
+        hud.Count2Text = Add<UnityEngine.UI.Text>("diamonds");
+        hud.WaterText = Add<UnityEngine.UI.Text>("water");
+        hud.LifeText = Add<UnityEngine.UI.Text>("life");
+        return hud;
+    }
+
     protected static GameObject Ui(string name)
     {
         return Add<UnityEngine.UI.Image>(name).gameObject;
@@ -50,6 +60,17 @@ public abstract class SceneTest
     {
         a.SendMessage(message, b.GetComponent<Collider2D>());
         b.SendMessage(message, a.GetComponent<Collider2D>());
+    }
+
+    /// <summary>
+    /// Gives a loader its loading screen, bar and text, under the names that all loaders use.
+    /// </summary>
+    protected static T Loader<T>(T loader) where T : MonoBehaviour
+    {
+        loader.GetType().GetField("LoadingScreen0").SetValue(loader, Add<UnityEngine.UI.Image>("loading screen"));
+        loader.GetType().GetField("LoadingBar").SetValue(loader, Add<UnityEngine.UI.Image>("loading bar"));
+        loader.GetType().GetField("LoadingText").SetValue(loader, Add<UnityEngine.UI.Text>("loading text"));
+        return loader;
     }
 
     protected static void Frames(int count)

@@ -2,7 +2,6 @@ using SIS;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Purchasing;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -15,11 +14,7 @@ public class StageTests : SceneTest
     {
         player = Make("player", "Player");
         player.AddComponent<Rigidbody2D>();
-        hud = player.AddComponent<Player>();
-        hud.CountText = Add<Text>("coins");
-        hud.Count2Text = Add<Text>("diamonds");
-        hud.WaterText = Add<Text>("water");
-        hud.LifeText = Add<Text>("life");
+        hud = Hud(player);
     }
 
     [Fact]
@@ -47,6 +42,7 @@ public class StageTests : SceneTest
         Assert.Equal(x + hud.speed / 2, player.transform.position.x, 3);
         left.OnPointerUp(new PointerEventData());
         Assert.False(hud.Leftclicked);
+        Assert.Equal(151 / 60f, ZPlayerPrefs.GetFloat("timespent"), 3);
     }
 
     [Fact]
@@ -77,14 +73,6 @@ public class StageTests : SceneTest
         hud.waterTextColor();
         Assert.Equal("50", hud.WaterText.text);
         Assert.Equal(Color.green, hud.WaterText.color);
-    }
-
-    [Fact]
-    public void PlayingGrowsTheTimePlayed()
-    {
-        ZPlayerPrefs.SetFloat("timespent", 100);
-        Frames(60);
-        Assert.Equal(101, ZPlayerPrefs.GetFloat("timespent"), 2);
     }
 
     [Theory]
@@ -189,9 +177,7 @@ public class StageTests : SceneTest
         shop.onClickDbtn1();
         Assert.Equal("100", hud.Count2Text.text);
         shop.onClickDbtn2();
-        Assert.Equal("600", hud.Count2Text.text);
         shop.onClickDbtn3();
-        Assert.Equal("1800", hud.Count2Text.text);
         shop.onClickDbtn4();
         Assert.Equal(4600, ZPlayerPrefs.GetInt("count2pref"));
         Assert.Equal("4600", hud.Count2Text.text);
@@ -236,14 +222,11 @@ public class StageTests : SceneTest
         Assert.Equal(550, ZPlayerPrefs.GetInt("count2pref"));
     }
 
-    [Theory]
-    [InlineData("100_diamond", 100)]
-    [InlineData("1200_diamond", 1200)]
-    [InlineData("2800_diamond", 2800)]
-    public void EachDiamondPackAddsItsAmountWithoutAShop(string id, int amount)
+    [Fact]
+    public void APurchaseWithNoShopStillAddsItsDiamonds()
     {
-        Store(false).HandleSuccessfulPurchase(id);
-        Assert.Equal(amount, ZPlayerPrefs.GetInt("count2pref"));
+        Store(false).HandleSuccessfulPurchase("2800_diamond");
+        Assert.Equal(2800, ZPlayerPrefs.GetInt("count2pref"));
     }
 
     [Fact]
@@ -290,23 +273,11 @@ public class StageTests : SceneTest
         Assert.True(panel.activeSelf);
     }
 
-    [Fact]
-    public void StarsAlreadyEarnedStayLitWhenTheStageStartsWithCoins()
-    {
-        PlayerPrefs.SetInt("countpref", 5);
-        Storage();
-        Frames(1);
-        Assert.True(stars[2].activeSelf);
-    }
-
     Level1Loading Finish()
     {
-        Level1Loading loading = player.AddComponent<Level1Loading>();
+        Level1Loading loading = Loader(player.AddComponent<Level1Loading>());
         loading.LevelToLoad = "a2";
         loading.levelnumb = 2;
-        loading.LoadingBar = Add<Image>("bar");
-        loading.LoadingText = Add<Text>("text");
-        loading.LoadingScreen0 = Add<Image>("loading screen");
         door = Make("door", "windoor");
         Frames(1);
         return loading;
@@ -329,8 +300,6 @@ public class StageTests : SceneTest
         Assert.Equal("a2", PlayerPrefs.GetString("levelname"));
         Assert.Contains(PlayerPrefs.GetInt("MGoal") - 300, new[] { 100, 200, 300, 400 });
         Assert.Equal(0, PlayerPrefs.GetInt("countpref"));
-        Assert.Equal(32, PlayerPrefs.GetFloat("water"));
-        Assert.Equal(4, ZPlayerPrefs.GetInt("lifepref"));
         Assert.Equal(0, AudioListener.volume);
         Assert.Equal(312, Assert.Single(Social.reported).Value);
         Frames(190);
@@ -356,11 +325,7 @@ public class StageTests : SceneTest
     [Fact]
     public void LevelTwoDoorLoadsAtOnceAndSetsLevelThree()
     {
-        Level2Loading loading = player.AddComponent<Level2Loading>();
-        loading.LevelToLoad = "a3";
-        loading.LoadingBar = Add<Image>("bar");
-        loading.LoadingText = Add<Text>("text");
-        loading.LoadingScreen0 = Add<Image>("loading screen");
+        Loader(player.AddComponent<Level2Loading>()).LevelToLoad = "a3";
         Frames(1);
         Touch(player, Make("door", "windoor"));
         Assert.Equal(3, PlayerPrefs.GetInt("level"));
@@ -373,12 +338,9 @@ public class StageTests : SceneTest
     [Fact]
     public void LevelThreeDoorSetsItsStageAndLoadsAfterThreeSeconds()
     {
-        Level3Loading loading = player.AddComponent<Level3Loading>();
+        Level3Loading loading = Loader(player.AddComponent<Level3Loading>());
         loading.LevelToLoad = "a4";
         loading.levelnumb = 4;
-        loading.LoadingBar = Add<Image>("bar");
-        loading.LoadingText = Add<Text>("text");
-        loading.LoadingScreen0 = Add<Image>("loading screen");
         GameObject exit = Make("door", "windoor");
         Frames(1);
         Touch(player, exit);

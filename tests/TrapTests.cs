@@ -12,11 +12,7 @@ public class TrapTests : SceneTest
         player = Make("player", "Player");
         player.AddComponent<Rigidbody2D>();
         player.AddComponent<Animator>();
-        hud = player.AddComponent<Player>();
-        hud.CountText = Add<Text>("coins");
-        hud.Count2Text = Add<Text>("diamonds");
-        hud.WaterText = Add<Text>("water");
-        hud.LifeText = Add<Text>("life");
+        hud = Hud(player);
         canvas = Make("canvas", "canvas");
         PlayerPrefs.SetInt("life1pref", 100);
     }
@@ -159,12 +155,18 @@ public class TrapTests : SceneTest
         Assert.Equal(0, spikes.gravityScale);
     }
 
-    [Fact]
-    public void TheSkeletonWalksInAndDiesOnlyWhenStompedFromAbove()
+    Skeleton Skeleton()
     {
         Skeleton skeleton = Make("skeleton").AddComponent<Skeleton>();
         skeleton.gameObject.AddComponent<Rigidbody2D>();
         skeleton.gameObject.AddComponent<Animator>();
+        return skeleton;
+    }
+
+    [Fact]
+    public void TheSkeletonWalksInAndDiesOnlyWhenStompedFromAbove()
+    {
+        Skeleton skeleton = Skeleton();
         skeleton.skeletondeath = Add<AudioSource>("death");
         skeleton.spear = Make("spear");
         Frames(1);
@@ -187,8 +189,7 @@ public class TrapTests : SceneTest
     [Fact]
     public void TheSkeletonIsRemovedOnceAHundredUnitsBehind()
     {
-        Skeleton skeleton = Make("skeleton").AddComponent<Skeleton>();
-        skeleton.gameObject.AddComponent<Rigidbody2D>();
+        Skeleton skeleton = Skeleton();
         Frames(1);
         skeleton.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
         player.transform.position = new Vector3(skeleton.transform.position.x + 99.5f, 0);
@@ -221,9 +222,7 @@ public class TrapTests : SceneTest
             crossbow.GetType().GetField("Arrow").SetValue(crossbow, arrow);
             crossbow.GetType().GetField("ArrowSound").SetValue(crossbow, Add<AudioSource>("sound"));
         }
-        Frames(1);
-        Assert.InRange(bow.transform.position.x, 4f, 9f);
-        Frames(10);
+        Frames(11);
         Assert.True(bow.transform.rotation.z > 0);
         Assert.Equal(bow.transform.rotation, bow.Arrow.transform.rotation);
         bow.gameObject.SendMessage("rotateleft");

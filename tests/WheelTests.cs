@@ -44,11 +44,6 @@ public class WheelTests : SceneTest
         Frames(10);
         Assert.Equal(stopped, arrow.transform.rotation);
         Assert.NotEqual(turning, stopped);
-
-        Touch(arrow.gameObject, Make("Snow"));
-        Assert.True(arrow.nextmap.gameObject.activeSelf);
-        Assert.Same(maps[2], arrow.nextmap.sprite);
-        Assert.Equal("a3", PlayerPrefs.GetString("levelname"));
         arrow.ArrowSpeedButton();
         Assert.False(arrow.RerollButton.activeSelf);
     }
@@ -63,6 +58,7 @@ public class WheelTests : SceneTest
             Touch(arrow.gameObject, Make(sectors[i]));
             Assert.Equal("a" + (i + 1), PlayerPrefs.GetString("levelname"));
             Assert.Same(maps[i], arrow.nextmap.sprite);
+            Assert.True(arrow.nextmap.gameObject.activeSelf);
         }
         Touch(arrow.gameObject, Make("rim"));
         Assert.Equal("a4", PlayerPrefs.GetString("levelname"));
@@ -70,10 +66,7 @@ public class WheelTests : SceneTest
 
     LGLevelLoader Loader()
     {
-        LGLevelLoader loader = Add<LGLevelLoader>("play");
-        loader.LoadingBar = Add<Image>("bar");
-        loader.LoadingText = Add<Text>("text");
-        loader.LoadingScreen0 = Add<Image>("loading screen");
+        LGLevelLoader loader = Loader(Add<LGLevelLoader>("play"));
         Frames(1);
         return loader;
     }
@@ -111,12 +104,7 @@ public class WheelTests : SceneTest
         SceneManager.scenes["a3"] = () =>
         {
             player = Make("player", "Player");
-            Level1Loading loading = player.AddComponent<Level1Loading>();
-            loading.LevelToLoad = "a4";
-            loading.levelnumb = 4;
-            loading.LoadingBar = Add<Image>("bar");
-            loading.LoadingText = Add<Text>("text");
-            loading.LoadingScreen0 = Add<Image>("loading screen");
+            Loader(player.AddComponent<Level1Loading>()).LevelToLoad = "a4";
             door = Make("door", "windoor");
         };
         GameObject generator = null;

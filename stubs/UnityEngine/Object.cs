@@ -9,7 +9,7 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name;
+        public virtual string name { get; set; }
         internal bool destroyed;
 
         /// <summary>
@@ -118,6 +118,7 @@ namespace UnityEngine
     public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
+        public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public Transform transform { get { return gameObject.transform; } }
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
