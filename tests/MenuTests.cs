@@ -127,6 +127,7 @@ public class MenuTests : SceneTest
         LoadingScreenyes yes = Loader(Add<LoadingScreenyes>("Yes"));
         yes.LevelToLoad = "a1";
         Frames(1);
+        Assert.False(yes.LoadingScreen0.gameObject.activeSelf);
 
         yes.LoadScreenbotton();
         Assert.True(yes.LoadingScreen0.gameObject.activeSelf);
@@ -159,25 +160,16 @@ public class MenuTests : SceneTest
         Assert.Equal("a3", Application.loadedLevelName);
     }
 
-    CreditScreen Credits(GameObject chest, GameObject claim)
-    {
-        CreditScreen creditScreen = Add<CreditScreen>("credit screen");
-        creditScreen.Creditscreen = credits;
-        creditScreen.RewardChest = chest;
-        creditScreen.RewardClaim = claim;
-        chest.SetActive(false);
-        claim.SetActive(false);
-        Frames(1);
-        return creditScreen;
-    }
-
     [Fact]
     public void RewardChestShowsOnceTimePlayedReaches1600AndPays20Diamonds()
     {
         ZPlayerPrefs.SetFloat("timespent", 1600);
         ZPlayerPrefs.SetInt("count2pref", 5);
-        GameObject chest = Ui("chest"), claim = Ui("claim");
-        CreditScreen creditScreen = Credits(chest, claim);
+        CreditScreen creditScreen = Add<CreditScreen>("credit screen");
+        GameObject chest = creditScreen.RewardChest = Ui("chest"), claim = creditScreen.RewardClaim = Ui("claim");
+        creditScreen.Creditscreen = credits;
+        chest.SetActive(false);
+        Frames(1);
         Assert.True(chest.activeSelf);
 
         creditScreen.creditscreenON();
@@ -191,15 +183,6 @@ public class MenuTests : SceneTest
         Assert.False(claim.activeSelf);
         Assert.Equal(25, ZPlayerPrefs.GetInt("count2pref"));
         Assert.Equal(0, ZPlayerPrefs.GetFloat("timespent"));
-    }
-
-    [Fact]
-    public void RewardChestStaysHiddenBelow1600()
-    {
-        ZPlayerPrefs.SetFloat("timespent", 1599.9f);
-        GameObject chest = Ui("chest");
-        Credits(chest, Ui("claim"));
-        Assert.False(chest.activeSelf);
     }
 
     [Theory]

@@ -101,22 +101,22 @@ public class QuestTests : SceneTest
         button.onClick();
         button.AchieveExit();
         Assert.Equal(new Vector3(0, 0, 0), menu.transform.localScale);
-        button.Challengebuttonclick();
-        Assert.True(button.challengepanel.activeSelf);
         button.Questsbuttonclick();
         Assert.False(button.challengepanel.activeSelf);
+        button.Challengebuttonclick();
+        Assert.True(button.challengepanel.activeSelf);
     }
 
     [Theory]
-    [InlineData(0, 1, "Q1DC")]
-    [InlineData(1, 2, "Q1CW")]
-    [InlineData(2, 1, "Q1WC")]
-    [InlineData(2, 2, "Q1WW")]
-    public void AClaimPaysTheRewardKindOfTheStagedQuest(int item, int reward, string flag)
+    [InlineData(0, 0, 1, "Q1DC")]
+    [InlineData(1, 1, 2, "Q1CW")]
+    [InlineData(2, 2, 1, "Q1WC")]
+    [InlineData(3, 2, 2, "Q1WW")]
+    public void AClaimPaysTheRewardKindOfTheStagedQuest(int quest, int item, int reward, string flag)
     {
-        Deal(1, item, 50, reward, 6);
+        Deal(quest, item, 50, reward, 6);
         PlayerPrefs.SetInt(flag, 1);
-        button.PreClaimClick2();
+        button.gameObject.SendMessage("PreClaimClick" + (quest + 1));
         button.ClaimRewardClick();
         Assert.Equal(0, PlayerPrefs.GetInt(flag));
         Assert.Equal(reward == 1 ? 6 : 0, PlayerPrefs.GetInt("countpref"));
@@ -164,10 +164,15 @@ public class QuestTests : SceneTest
     {
         PlayerPrefs.SetInt("BaseQ", 40);
         PlayerPrefs.SetInt("resetQ", 1);
+        PlayerPrefs.SetInt("countpref", 99);
+        PlayerPrefs.SetFloat("water", 99);
+        ZPlayerPrefs.SetInt("count2pref", 99);
         AchievementGenerator later = Make("player 2").AddComponent<AchievementGenerator>();
         later.Quests = panels;
         later.AchSprites = items;
         later.RewardSprites = rewards;
+        later.Achsound = generator.Achsound;
+        later.AchNatif = generator.AchNatif;
         Frames(1);
         int goals = 0;
         foreach (Quest quest in quests)
@@ -175,6 +180,7 @@ public class QuestTests : SceneTest
             goals += quest.getAchievementQuantity();
         }
         Assert.Equal(40 + goals, PlayerPrefs.GetInt("BaseQ"));
+        Assert.All(claims, claim => Assert.True(claim.activeSelf));
     }
 
     [Fact]

@@ -38,6 +38,11 @@ public abstract class SceneTest
         return new GameObject(name).AddComponent<T>();
     }
 
+    protected static Component Add(GameObject obj, System.Type type)
+    {
+        return (Component)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(obj, null);
+    }
+
     protected static Player Hud(GameObject player)
     {
         Player hud = player.AddComponent<Player>();

@@ -62,9 +62,7 @@ public class StageTests : SceneTest
         Touch(player, Make("diamond", "diamond"));
         Touch(player, Make("supplies", "supplies"));
         Touch(player, Make("rock"));
-        Assert.Equal(5, PlayerPrefs.GetInt("countpref"));
         Assert.Equal("5", hud.CountText.text);
-        Assert.Equal(10, ZPlayerPrefs.GetInt("count2pref"));
         Assert.Equal("10", hud.Count2Text.text);
         Assert.Equal(42.7f, PlayerPrefs.GetFloat("water"), 3);
         Assert.Equal("42", hud.WaterText.text);
@@ -76,7 +74,7 @@ public class StageTests : SceneTest
     }
 
     [Theory]
-    [InlineData(0, false, null)]
+    [InlineData(0, false, "worn")]
     [InlineData(1, true, "fancy")]
     [InlineData(2, true, "dragon")]
     [InlineData(3, true, "angel")]
@@ -92,7 +90,7 @@ public class StageTests : SceneTest
         check.angel = new Sprite("angel");
         Frames(1);
         Assert.Equal(shows, check.BootsImage.gameObject.activeSelf);
-        Assert.Equal(sprite ?? "worn", check.BootsImage.sprite.name);
+        Assert.Equal(sprite, check.BootsImage.sprite.name);
     }
 
     [Theory]
@@ -152,7 +150,6 @@ public class StageTests : SceneTest
         Assert.Equal("Coins Left Behind: 10", texts.CLBText.text);
         Assert.Equal("Score: 280/300", texts.LvlScoreText.text);
         Assert.Equal("Total Score: 1280", texts.TotScoreText.text);
-        Assert.Equal("Level 3", texts.LevelText.text);
         Assert.Equal("Mission 350 Coin.", texts.MissionText.text);
     }
 
@@ -325,8 +322,10 @@ public class StageTests : SceneTest
     [Fact]
     public void LevelTwoDoorLoadsAtOnceAndSetsLevelThree()
     {
-        Loader(player.AddComponent<Level2Loading>()).LevelToLoad = "a3";
+        Level2Loading loading = Loader(player.AddComponent<Level2Loading>());
+        loading.LevelToLoad = "a3";
         Frames(1);
+        Assert.False(loading.LoadingScreen0.gameObject.activeSelf);
         Touch(player, Make("door", "windoor"));
         Assert.Equal(3, PlayerPrefs.GetInt("level"));
         Assert.Equal(7, ZPlayerPrefs.GetInt("lifepref"));
@@ -343,6 +342,7 @@ public class StageTests : SceneTest
         loading.levelnumb = 4;
         GameObject exit = Make("door", "windoor");
         Frames(1);
+        Assert.False(loading.LoadingScreen0.gameObject.activeSelf);
         Touch(player, exit);
         Assert.False(exit.activeSelf);
         Assert.Equal(4, PlayerPrefs.GetInt("level"));

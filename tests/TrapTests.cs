@@ -209,48 +209,42 @@ public class TrapTests : SceneTest
         Assert.Equal(new Vector2(-3, 0), bear.GetComponent<Rigidbody2D>().velocity);
     }
 
-    [Fact]
-    public void CrossbowsTurnShootAndSoundOnlyNearThePlayer()
+    [Theory]
+    [InlineData(typeof(CrossBow), true)]
+    [InlineData(typeof(CrossBow2), false)]
+    public void CrossbowsTurnShootAndSoundOnlyNearThePlayer(System.Type type, bool movesAhead)
     {
-        CrossBow bow = Make("crossbow", "Untagged", 5).AddComponent<CrossBow>();
-        CrossBow2 bow2 = Make("crossbow 2", "Untagged", 300).AddComponent<CrossBow2>();
-        foreach (MonoBehaviour crossbow in new MonoBehaviour[] { bow, bow2 })
-        {
-            GameObject arrow = Make("arrow");
-            arrow.AddComponent<Rigidbody2D>();
-            arrow.SetActive(false);
-            crossbow.GetType().GetField("Arrow").SetValue(crossbow, arrow);
-            crossbow.GetType().GetField("ArrowSound").SetValue(crossbow, Add<AudioSource>("sound"));
-        }
+        GameObject bow = Make("crossbow", "Untagged", 5), arrow = Make("arrow");
+        Component crossbow = Add(bow, type);
+        arrow.AddComponent<Rigidbody2D>();
+        arrow.SetActive(false);
+        AudioSource sound = Add<AudioSource>("sound");
+        type.GetField("Arrow").SetValue(crossbow, arrow);
+        type.GetField("ArrowSound").SetValue(crossbow, sound);
         Frames(11);
         Assert.True(bow.transform.rotation.z > 0);
-        Assert.Equal(bow.transform.rotation, bow.Arrow.transform.rotation);
-        bow.gameObject.SendMessage("rotateleft");
+        Assert.Equal(bow.transform.rotation, arrow.transform.rotation);
+        bow.SendMessage("rotateleft");
         Quaternion turned = bow.transform.rotation;
         Frames(100);
         Assert.True(bow.transform.rotation.z < turned.z);
+        bow.SendMessage("rotateright");
+        Frames(100);
+        Assert.True(arrow.transform.rotation.z > turned.z);
 
-        bow.gameObject.SendMessage("shootright");
-        Assert.True(bow.Arrow.activeSelf);
-        Assert.Equal(new Vector2(12, -12), bow.Arrow.GetComponent<Rigidbody2D>().velocity);
-        Assert.True(bow.ArrowSound.isPlaying);
-        bow2.gameObject.SendMessage("shootleft");
-        Assert.Equal(new Vector2(-12, -12), bow2.Arrow.GetComponent<Rigidbody2D>().velocity);
-        Assert.False(bow2.ArrowSound.isPlaying);
-    }
-
-    [Fact]
-    public void OnlyTheFirstCrossbowMovesAheadOnceFarBehind()
-    {
-        CrossBow bow = Make("crossbow").AddComponent<CrossBow>();
-        CrossBow2 bow2 = Make("crossbow 2").AddComponent<CrossBow2>();
-        bow.Arrow = bow2.Arrow = Make("arrow");
+        bow.SendMessage("shootright");
+        Assert.True(arrow.activeSelf);
+        Assert.Equal(new Vector2(12, -12), arrow.GetComponent<Rigidbody2D>().velocity);
+        Assert.True(sound.isPlaying);
+        sound.Stop();
+        player.transform.position = new Vector3(-50, 0);
         Frames(1);
-        float x2 = bow2.transform.position.x;
+        bow.SendMessage("shootleft");
+        Assert.Equal(new Vector2(-12, -12), arrow.GetComponent<Rigidbody2D>().velocity);
+        Assert.False(sound.isPlaying);
         player.transform.position = new Vector3(bow.transform.position.x + 100.5f, 0);
         Frames(1);
-        Assert.InRange(bow.transform.position.x - player.transform.position.x, 30f, 90f);
-        Assert.Equal(x2, bow2.transform.position.x);
+        Assert.Equal(movesAhead, bow.transform.position.x > player.transform.position.x);
     }
 
     [Fact]

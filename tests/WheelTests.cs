@@ -139,8 +139,12 @@ public class WheelTests : SceneTest
         manager.Grounds = new[] { ground };
         manager.FlyingGrounds = manager.columns = new GameObject[0];
         manager.SGrounds = new[] { new Sprite("sand"), new Sprite("rock") };
-        manager.SFlyingGrounds = manager.SColumns = manager.STrees = new Sprite[0];
+        manager.SFlyingGrounds = manager.SColumns = new Sprite[0];
+        manager.STrees = new[] { new Sprite("palm") };
         manager.newStructer1 = structure;
+        manager.newFlyingGround = Make("flying ground");
+        manager.newTree = Make("tree");
+        manager.newTree.AddComponent<SpriteRenderer>();
         Frames(1);
         return manager;
     }
@@ -157,6 +161,8 @@ public class WheelTests : SceneTest
         GameObject copy = Named("structure")[1];
         Assert.InRange(copy.transform.position.x, 205f, 704f);
         Assert.InRange(copy.transform.position.y, 9f, 11f);
+        Assert.True(Named("flying ground").Count > 1);
+        Assert.Equal("palm", Named("tree")[1].GetComponent<SpriteRenderer>().sprite.name);
     }
 
     [Fact]

@@ -12,11 +12,6 @@ public class WorldTests : SceneTest
         player = Make("player", "Player", 1000);
     }
 
-    static void Add(GameObject obj, Type type)
-    {
-        typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(obj, null);
-    }
-
     [Theory]
     [InlineData(typeof(relocatepos), 50, 23, 50)]
     [InlineData(typeof(relocatepos2), 150, 70, 220)]
@@ -132,6 +127,7 @@ public class WorldTests : SceneTest
         changer.FlyingGrounds = new[] { ground };
         Frames(1);
         Vector3 moved = ground.transform.position;
+        Assert.NotEqual(new Vector3(10, 10), moved);
         Assert.InRange(ground.transform.localScale.x, 1f, 1.5f);
         Assert.InRange(moved.x, 10f, 10.5f);
         Assert.Equal(moved.x - 10, moved.y - 10, 4);
