@@ -11,7 +11,7 @@ using UnityEngine.UI;
 
 public static class Program
 {
-    static GameObject continueButton, levelGenerator, credits, confirmMenu, player, windoor;
+    static GameObject continueButton, levelGenerator, credits, confirmMenu, player, windoor, coin;
     static GameObject[] stars;
     static LoadingScreen newGame;
     static LoadingScreenyes yes;
@@ -38,12 +38,11 @@ public static class Program
 
         rightButton.OnPointerDown(new PointerEventData());
         PlayerLoop.Run(60);
-        Console.WriteLine("holding right for 1 s: player x " + player.transform.position.x);
+        Console.WriteLine("holding right for 1 s: player x " + player.transform.position.x.ToString("0.##"));
         rightButton.OnPointerUp(new PointerEventData());
         PlayerLoop.Run(60);
-        Console.WriteLine("released for 1 s: player x " + player.transform.position.x);
+        Console.WriteLine("released for 1 s: player x " + player.transform.position.x.ToString("0.##"));
 
-        GameObject coin = Make("coin", "coin");
         while (!windoor.activeSelf)
         {
             Touch(player, coin);
@@ -190,6 +189,7 @@ public static class Program
         questButton.challengepanel = Ui<Image>("challenges").gameObject;
 
         windoor = Make("win door", "windoor");
+        coin = Make("coin", "coin");
         storage.windoor = windoor;
         storage.winpanel = Ui<Image>("win panel").gameObject;
         stars = new[] { Ui<Image>("star 1").gameObject, Ui<Image>("star 2").gameObject, Ui<Image>("star 3").gameObject };

@@ -117,6 +117,7 @@ public class QuestTests : SceneTest
         Deal(quest, item, 50, reward, 6);
         PlayerPrefs.SetInt(flag, 1);
         button.gameObject.SendMessage("PreClaimClick" + (quest + 1));
+        Assert.True(rewardPanel.activeSelf);
         button.ClaimRewardClick();
         Assert.Equal(0, PlayerPrefs.GetInt(flag));
         Assert.Equal(reward == 1 ? 6 : 0, PlayerPrefs.GetInt("countpref"));
