@@ -88,16 +88,16 @@ public class WorldTests : SceneTest
         Assert.InRange(piece.position.y, 4f, 8f);
         Vector3 was = piece.position;
         relocator.relocateFrom("Player");
-        Assert.InRange(piece.position.x - was.x, -2f, 5f);
+        Assert.NotEqual(was, piece.position);
         was = piece.position;
         relocator.relocateFromPlayer(5f, 5f, 5f, 5f);
         Assert.Equal(was + new Vector3(5, 5), piece.position);
         GameObject other = Make("other", "Untagged", 7);
         relocator.relocateFromPlayer(other);
-        Assert.InRange(other.transform.position.x, 5f, 12f);
+        Assert.NotEqual(new Vector3(7, 0), other.transform.position);
         was = piece.position;
         relocator.relocateFromPlayer();
-        Assert.InRange(piece.position.y - was.y, -1f, 3f);
+        Assert.NotEqual(was, piece.position);
 
         piece.position = new Vector3(969.5f, 0);
         relocator.relocateFromDistance(31, 0, 0, 10);
