@@ -46,7 +46,7 @@ public class DiamondRelocator : MonoBehaviour {
 		dist2= (int)dist;
 		Mathf.Abs(dist2);
 		
-		if (dist2== 50) {
+		if (dist2>= 50) {
 			rand= Random.Range(-1.0f,3.0f);
 			rand2= Random.Range (-2.0f, 25.0f);
 			this.transform.position = new Vector3(player0.transform.position.x+ 90 + rand2 ,-1.5f +rand);

@@ -29,7 +29,7 @@ public class GiantStuffRelocator2 : MonoBehaviour {
 		if (distance0.GetDistance() >= 350) {
 			rand= Random.Range(160.0f,250.0f);
 			rand1= Random.Range(-4.0f,4.0f);
-			rand2= Random.Range(2,3);
+			rand2= Random.Range(2.0f,3.0f);
 			this.transform.position = new Vector3(distance0.GetplayerXpos() + 150 + rand ,this.transform.position.y);
 
 			if (chest1 != null)

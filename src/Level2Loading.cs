@@ -84,6 +84,7 @@ public class Level2Loading : MonoBehaviour {
 		if (coll.gameObject.tag== "windoor" ) {
 			
 			StartCoroutine (DisplayLoadingScreen (LevelToLoad));
+			coll.gameObject.SetActive (false);
 			
 			
 			

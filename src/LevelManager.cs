@@ -136,7 +136,7 @@ public class LevelManager : MonoBehaviour {
 
 
 
-			if (PlayerPrefs.GetInt("countpref")==(PlayerPrefs.GetInt("MGoal")/2f) || PlayerPrefs.GetInt("countpref")==(PlayerPrefs.GetInt("MGoal")/1.5f)) {
+			if (PlayerPrefs.GetInt("countpref")==Mathf.CeilToInt(PlayerPrefs.GetInt("MGoal")/2f) || PlayerPrefs.GetInt("countpref")==Mathf.CeilToInt(PlayerPrefs.GetInt("MGoal")/1.5f)) {
 				monsterinstantiation();
 			}
 			

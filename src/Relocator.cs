@@ -50,7 +50,7 @@ public class Relocator : MonoBehaviour {
 	{
 		rand = Random.Range (randXmin, randXmax);
 		rand2 = Random.Range (randYmin, randYmax);
-		transform.position = new Vector3 (gameObject.transform.position.x + rand2, gameObject.transform.position.y + rand);
+		transform.position = new Vector3 (gameObject.transform.position.x + rand, gameObject.transform.position.y + rand2);
 	}
 
 

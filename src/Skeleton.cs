@@ -39,12 +39,12 @@ public class Skeleton : MonoBehaviour {
 	void Update () {
 		//calculates the internal distance between the player and the object
 		dist = player0.transform.position.x - transform.position.x;
-		// The truncated gap keeps its sign, so the skeleton is only destroyed here when it is 100
-		// to 101 units behind the player, never ahead.
+		// The truncated gap keeps its sign, so the skeleton is only destroyed here once it is 100
+		// or more units behind the player, never ahead.
 		dist2 = (int)dist;
 		Mathf.Abs (dist2);
 		//if the player is 100m away from the skeleton then destroys the skeleton
-		if (dist2 == 100)
+		if (dist2 >= 100)
 			GameObject.Destroy (gameObject);
 	}
 	void OnTriggerEnter2D(Collider2D coll)

@@ -20,8 +20,8 @@ public class TonsDown2 : MonoBehaviour {
 	{
 		if(coll.gameObject.tag == "Player")
 		{
-			// Gravity scale 4 drops the spikes while the player is inside. Setting 0 on exit
-			// removes gravity but keeps any speed already gained.
+			// Gravity scale 4 drops the spikes while the player is inside. On exit gravity goes
+			// back to 0 and the speed already gained is dropped, so they stop.
 			TonsWight.gameObject.GetComponent<Rigidbody2D> ().gravityScale = 4;
 		}
 	}
@@ -31,6 +31,7 @@ public class TonsDown2 : MonoBehaviour {
 		if (coll.gameObject.tag == "Player")
 		{
 			TonsWight.gameObject.GetComponent<Rigidbody2D>().gravityScale = 0;
+			TonsWight.gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
 
 
 		}

@@ -21,7 +21,7 @@ public class mainmenumanager : MonoBehaviour {
         {
             LevelGenerator.gameObject.SetActive(true);
         }
-        else if (PlayerPrefs.GetInt("level") > 1 && PlayerPrefs.GetInt("notingame") == 0)
+        else if (PlayerPrefs.GetInt("level") > 1 && PlayerPrefs.GetInt("notingame") == 0 && PlayerPrefs.GetInt("level") <= 50)
         {
             contbutton.gameObject.SetActive(true);
             LevelGenerator.gameObject.SetActive(false);

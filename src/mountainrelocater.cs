@@ -28,9 +28,8 @@ public class mountainrelocater : MonoBehaviour {
         dist2 = (int)dist;
         // The result is discarded, so the distance keeps its sign.
         Mathf.Abs(dist2);
-        // Exact match on the truncated distance; a player covering several units in one frame can
-        // skip 400.
-        if (dist2 == 400) {
+        // Fires once the truncated distance reaches 400, even when a frame covers several units.
+        if (dist2 >= 400) {
             rand = Random.Range(150f, 250f);
             // Lands 200 to 300 units ahead: 50 plus a random 150 to 250.
             transform.position = new Vector3(player0.transform.position.x + 50 + rand, transform.position.y);

@@ -31,8 +31,8 @@ public class relocatepos : MonoBehaviour {
         dist2 = (int)dist;
         // The result is discarded, so the distance keeps its sign.
         Mathf.Abs(dist2);
-        // Needs the truncated gap to be exactly 50; a large step can skip it.
-        if (dist2 == 50)
+        // Fires once the truncated gap reaches 50, so a large step cannot skip it.
+        if (dist2 >= 50)
         {
             rand = Random.Range(-1f, 3f);
             rand2 = Random.Range(-2f, 25f);

@@ -28,8 +28,8 @@ public class relocatepos3 : MonoBehaviour {
         dist = player0.gameObject.transform.position.x - transform.position.x;
         dist2 = (int)dist;
         Mathf.Abs(dist2);
-        // Exact 50-unit gap after truncation triggers the jump.
-        if (dist2 == 50)
+        // A gap of 50 units or more after truncation triggers the jump.
+        if (dist2 >= 50)
         {
             stopper.gameObject.SetActive(true);
             // Jumps directly to the carrier's x at a fixed height.

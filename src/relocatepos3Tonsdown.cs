@@ -24,7 +24,7 @@ public class relocatepos3Tonsdown : MonoBehaviour {
         dist = player0.gameObject.transform.position.x - transform.position.x;
         dist2 = (int)dist;
         Mathf.Abs(dist2);
-        if (dist2 == 50)
+        if (dist2 >= 50)
         {
             // Random 20 to 70 units ahead.
             rand = Random.Range(20f, 70f);

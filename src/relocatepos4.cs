@@ -29,7 +29,7 @@ public class relocatepos4 : MonoBehaviour {
         dist = player0.transform.position.x - transform.position.x;
         dist2 = (int)dist;
         Mathf.Abs(dist2);
-        if (dist2 == 50)
+        if (dist2 >= 50)
         {
             // Update does not run while inactive, so this call never changes anything.
             gameObject.SetActive(true);

@@ -27,8 +27,8 @@ public class relocatepos5 : MonoBehaviour {
         dist = ground.transform.position.x - transform.position.x;
         dist2 = (int)dist;
         Mathf.Abs(dist2);
-        // Exact 50-unit gap behind the ground triggers the jump.
-        if (dist2 == 50)
+        // A gap of 50 units or more behind the ground triggers the jump.
+        if (dist2 >= 50)
         {
             stopper.gameObject.SetActive(true);
             // Takes x from tons and a fixed height.

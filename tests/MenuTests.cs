@@ -55,7 +55,7 @@ public class MenuTests : SceneTest
     [Theory]
     [InlineData(3, 1, 1, false, true, false)]
     [InlineData(3, 0, 0, true, false, false)]
-    [InlineData(51, 1, 0, false, false, true)]
+    [InlineData(51, 0, 0, false, false, true)]
     public void MenuShowsButtonsFromSavedProgress(int level, int notingame, int notfirstlevels, bool showsContinue, bool showsGenerator, bool showsCredits)
     {
         PlayerPrefs.SetInt("level", level);

@@ -393,10 +393,10 @@ public class StageTests : SceneTest
     }
 
     [Fact]
-    public void TheLevelDirectorSpawnsTwoMonstersAtHalfTheGoalOnTheDesertStage()
+    public void TheLevelDirectorSpawnsTwoMonstersAtTwoThirdsOfTheGoalOnTheDesertStage()
     {
-        PlayerPrefs.SetInt("MGoal", 30);
-        PlayerPrefs.SetInt("countpref", 14);
+        PlayerPrefs.SetInt("MGoal", 100);
+        PlayerPrefs.SetInt("countpref", 49);
         LevelManager director = player.AddComponent<LevelManager>();
         director.EarlyGameObjects = director.LateGameObjects = director.EarlyCrossBows = director.LateCrossBows = director.LateGameMonsters = new GameObject[0];
         director.Monster = Make("monster", "Untagged", 0, -2);
@@ -405,7 +405,7 @@ public class StageTests : SceneTest
         Assert.Single(Named("monster"));
 
         PlayerPrefs.SetString("levelname", "a2");
-        PlayerPrefs.SetInt("countpref", 14);
+        PlayerPrefs.SetInt("countpref", 66);
         Touch(player, Make("coin", "coin"));
         Assert.Equal(3, Named("monster").Count);
         GameObject spawned = Named("monster")[2];

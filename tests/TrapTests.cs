@@ -195,7 +195,7 @@ public class TrapTests : SceneTest
         player.transform.position = new Vector3(skeleton.transform.position.x + 99.5f, 0);
         Frames(1);
         Assert.False(skeleton == null);
-        player.transform.position = new Vector3(skeleton.transform.position.x + 100.5f, 0);
+        player.transform.position = new Vector3(skeleton.transform.position.x + 110.5f, 0);
         Frames(1);
         Assert.True(skeleton == null);
     }

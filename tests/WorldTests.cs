@@ -30,7 +30,7 @@ public class WorldTests : SceneTest
         piece.transform.position = new Vector3(1000.5f - behind, 1);
         Frames(1);
         Assert.Equal(1000.5f - behind, piece.transform.position.x);
-        piece.transform.position = new Vector3(999.5f - behind, 1);
+        piece.transform.position = new Vector3(989.5f - behind, 1);
         Frames(1);
         Assert.InRange(piece.transform.position.x - 1000, min, max);
     }
@@ -65,7 +65,7 @@ public class WorldTests : SceneTest
         stopper.SetActive(false);
         foreach (Component part in new Component[] { part3, part4, part5, tonsdown })
         {
-            part.transform.position = new Vector3(949.5f, 2);
+            part.transform.position = new Vector3(939.5f, 2);
         }
         Frames(1);
         Assert.True(stopper.activeSelf);
@@ -90,8 +90,8 @@ public class WorldTests : SceneTest
         relocator.relocateFrom("Player");
         Assert.NotEqual(was, piece.position);
         was = piece.position;
-        relocator.relocateFromPlayer(5f, 5f, 5f, 5f);
-        Assert.Equal(was + new Vector3(5, 5), piece.position);
+        relocator.relocateFromPlayer(5f, 5f, 2f, 2f);
+        Assert.Equal(was + new Vector3(5, 2), piece.position);
         GameObject other = Make("other", "Untagged", 7);
         relocator.relocateFromPlayer(other);
         Assert.NotEqual(new Vector3(7, 0), other.transform.position);

@@ -206,6 +206,11 @@ namespace UnityEngine
         {
             return System.Math.Abs(value);
         }
+
+        public static int CeilToInt(float value)
+        {
+            return (int)System.Math.Ceiling(value);
+        }
     }
 
     public class Random
