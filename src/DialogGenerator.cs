@@ -22,7 +22,7 @@ public class DialogGenerator : MonoBehaviour {
 	
 	public void GenerateDialog(string[] s) 
 	{
-		Image I2 = (Image)Instantiate(Dialog);
+		Image I2 = Instantiate(Dialog);
 		
 		I2.GetComponent<DialogManager2>().Statments = new string[s.Length];
 		

@@ -92,7 +92,7 @@ public class LGManager : MonoBehaviour {
             {
                 posrand = Random.Range(100, 400);
                 scalrand = Random.Range(0.8f, 1.4f);
-                GameObject obj2 = (GameObject)Instantiate(obj);
+                GameObject obj2 = Instantiate(obj);
                 // scalrand is a height offset here, 0.8 to 1.4 above the player; x lands 195 to
                 // 494 ahead.
                 obj2.gameObject.transform.position = new Vector2(player0.transform.position.x + 95 + posrand, player0.transform.position.y + scalrand);
@@ -111,7 +111,7 @@ public class LGManager : MonoBehaviour {
             {
                 posrand = Random.Range(100, 600);
                 scalrand = Random.Range(y1, y2);
-                GameObject obj2 = (GameObject)Instantiate(obj);
+                GameObject obj2 = Instantiate(obj);
                 // x lands 195 to 694 ahead; y is between y1 and y2 above the player.
                 obj2.gameObject.transform.position = new Vector2(player0.transform.position.x + 95 + posrand, player0.transform.position.y + scalrand);
             }
@@ -129,7 +129,7 @@ public class LGManager : MonoBehaviour {
                 // Closer band: x lands 135 to 294 ahead of the player.
                 posrand = Random.Range(40, 200);
                 scalrand = Random.Range(0.8f, 1.4f);
-                GameObject obj2 = (GameObject)Instantiate(obj);
+                GameObject obj2 = Instantiate(obj);
                 obj2.gameObject.GetComponent<SpriteRenderer>().sprite = sprites[rand1];
                 obj2.gameObject.transform.position = new Vector2(player0.transform.position.x + 95 + posrand, player0.transform.position.y + scalrand);
             }

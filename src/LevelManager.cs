@@ -161,7 +161,7 @@ public class LevelManager : MonoBehaviour {
 			for (int i=0;i<2;i++)
 			{rand1= Random.Range (100, 400);
 			
-			GameObject Monster1 = (GameObject)Instantiate (Monster);
+			GameObject Monster1 = Instantiate (Monster);
 			Monster1.gameObject.transform.position = new Vector3 (this.gameObject.transform.position.x+rand1,Monster.gameObject.transform.position.y);
 			
 			Monster1.gameObject.GetComponent <Rigidbody2D>().velocity= new Vector2 (-2.0f,0.0f);
