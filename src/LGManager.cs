@@ -30,7 +30,7 @@ public class LGManager : MonoBehaviour {
     private int rand1;
     private int posrand;
     private int objcountrand;
-    private float scalrand;
+    private float heightrand;
     void Start()
     {
         // Needs an object tagged "Player" in the scene; every spawner places objects relative to
@@ -91,11 +91,10 @@ public class LGManager : MonoBehaviour {
 
             {
                 posrand = Random.Range(100, 400);
-                scalrand = Random.Range(0.8f, 1.4f);
+                heightrand = Random.Range(0.8f, 1.4f);
                 GameObject obj2 = Instantiate(obj);
-                // scalrand is a height offset here, 0.8 to 1.4 above the player; x lands 195 to
-                // 494 ahead.
-                obj2.gameObject.transform.position = new Vector2(player0.transform.position.x + 95 + posrand, player0.transform.position.y + scalrand);
+                // 0.8 to 1.4 above the player; x lands 195 to 494 ahead.
+                obj2.gameObject.transform.position = new Vector2(player0.transform.position.x + 95 + posrand, player0.transform.position.y + heightrand);
             }
         }
     }
@@ -110,10 +109,10 @@ public class LGManager : MonoBehaviour {
 
             {
                 posrand = Random.Range(100, 600);
-                scalrand = Random.Range(y1, y2);
+                heightrand = Random.Range(y1, y2);
                 GameObject obj2 = Instantiate(obj);
                 // x lands 195 to 694 ahead; y is between y1 and y2 above the player.
-                obj2.gameObject.transform.position = new Vector2(player0.transform.position.x + 95 + posrand, player0.transform.position.y + scalrand);
+                obj2.gameObject.transform.position = new Vector2(player0.transform.position.x + 95 + posrand, player0.transform.position.y + heightrand);
             }
         }
     }
@@ -128,10 +127,10 @@ public class LGManager : MonoBehaviour {
                 rand1 = Random.Range(0, sprites.Length);
                 // Closer band: x lands 135 to 294 ahead of the player.
                 posrand = Random.Range(40, 200);
-                scalrand = Random.Range(0.8f, 1.4f);
+                heightrand = Random.Range(0.8f, 1.4f);
                 GameObject obj2 = Instantiate(obj);
                 obj2.gameObject.GetComponent<SpriteRenderer>().sprite = sprites[rand1];
-                obj2.gameObject.transform.position = new Vector2(player0.transform.position.x + 95 + posrand, player0.transform.position.y + scalrand);
+                obj2.gameObject.transform.position = new Vector2(player0.transform.position.x + 95 + posrand, player0.transform.position.y + heightrand);
             }
         }
     }

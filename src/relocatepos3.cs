@@ -6,7 +6,7 @@ using UnityEngine;
 public class relocatepos3 : MonoBehaviour {
     const float firstpos = 4.31f;
     float distance;
-    private GameObject player0;
+    private GameObject carrier;
     public Transform ground;
     float dist;
     int dist2;
@@ -19,13 +19,13 @@ public class relocatepos3 : MonoBehaviour {
     {
         // Tag lookups find only active objects, so the stopper must be active at start.
         stopper = GameObject.FindGameObjectWithTag("stopper");
-        player0 = GameObject.FindGameObjectWithTag("carrier");
+        carrier = GameObject.FindGameObjectWithTag("carrier");
     }
 
     // Update is called once per frame
     void Update()
     {
-        dist = player0.gameObject.transform.position.x - transform.position.x;
+        dist = carrier.gameObject.transform.position.x - transform.position.x;
         dist2 = (int)dist;
         Mathf.Abs(dist2);
         // A gap of 50 units or more after truncation triggers the jump.
@@ -33,7 +33,7 @@ public class relocatepos3 : MonoBehaviour {
         {
             stopper.gameObject.SetActive(true);
             // Jumps directly to the carrier's x at a fixed height.
-            transform.position = new Vector3(player0.transform.position.x, firstpos);
+            transform.position = new Vector3(carrier.transform.position.x, firstpos);
         }
     }
 }

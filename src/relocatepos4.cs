@@ -6,7 +6,7 @@ using UnityEngine;
 public class relocatepos4 : MonoBehaviour {
     
     float distance;
-    private GameObject player0;
+    private GameObject carrier;
     public Transform ground;
     float dist;
     int dist2;
@@ -20,13 +20,13 @@ public class relocatepos4 : MonoBehaviour {
     {
         // Keeps the scene height so jumps change only x.
         firstpos = transform.position.y;
-        player0 = GameObject.FindGameObjectWithTag("carrier");
+        carrier = GameObject.FindGameObjectWithTag("carrier");
     }
 
     // Update is called once per frame
     void Update()
     {
-        dist = player0.transform.position.x - transform.position.x;
+        dist = carrier.transform.position.x - transform.position.x;
         dist2 = (int)dist;
         Mathf.Abs(dist2);
         if (dist2 >= 50)
@@ -34,7 +34,7 @@ public class relocatepos4 : MonoBehaviour {
             // Update does not run while inactive, so this call never changes anything.
             gameObject.SetActive(true);
             // Lands directly at the carrier's x.
-            transform.position = new Vector3(player0.transform.position.x, firstpos);
+            transform.position = new Vector3(carrier.transform.position.x, firstpos);
         }
     }
 }
