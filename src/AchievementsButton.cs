@@ -9,7 +9,7 @@ public class AchievementsButton : MonoBehaviour {
 
 	public GameObject AchievementsMenu;
 	GameObject player0;
-	AchievementGenerator G0;
+	AchievementGenerator generator;
 	public GameObject[] ClaimB1;
 	public GameObject[] Qpanel;
 	public GameObject GetRewardPanel;
@@ -17,7 +17,7 @@ public class AchievementsButton : MonoBehaviour {
 	public Text AchNatificationText;
 	public GameObject challengepanel;
 	public GameObject GetRewardImage;
-	int x;
+	int count;
 
 
 
@@ -26,7 +26,7 @@ public class AchievementsButton : MonoBehaviour {
 
 	void Start () {
 		player0 = GameObject.FindGameObjectWithTag ("Player");
-		G0 = player0.gameObject.GetComponent<AchievementGenerator> ();
+		generator = player0.gameObject.GetComponent<AchievementGenerator> ();
 		// Qpanelrotate must be at least as long as Qpanel.
 		for(int a = 0 ; a<Qpanel.Length; a++){
 			Qpanelrotate[a] = Qpanel[a].gameObject.GetComponent<Animator>();
@@ -84,7 +84,7 @@ public class AchievementsButton : MonoBehaviour {
 
 	public void ClaimRewardClick(){
 		// Must run before "preclaim" is reset below, because Q1Reward reads it.
-		G0.Q1Reward();
+		generator.Q1Reward();
 		Qpanelrotate[PlayerPrefs.GetInt("preclaim")].SetBool ("Qpanelrotate",true);
 		ClaimB1 [PlayerPrefs.GetInt ("preclaim")].gameObject.SetActive (false);
 		GetRewardPanel.gameObject.SetActive (false);
@@ -92,14 +92,14 @@ public class AchievementsButton : MonoBehaviour {
 	}
 	void ClaimBNatificationChecker(){
 		// With no active buttons the badge shows "0".
-		x = 0;
+		count = 0;
 		for (int a = 0 ; a<ClaimB1.Length;a++) {
 			if(ClaimB1[a].gameObject.activeSelf){
-				x++;
-				AchNatificationText.text = x.ToString();
+				count++;
+				AchNatificationText.text = count.ToString();
 			}
 		}
-		AchNatificationText.text = x.ToString();
+		AchNatificationText.text = count.ToString();
 	}
 	public void Challengebuttonclick(){
 		challengepanel.gameObject.SetActive (true);

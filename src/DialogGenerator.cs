@@ -22,13 +22,13 @@ public class DialogGenerator : MonoBehaviour {
 	
 	public void GenerateDialog(string[] s) 
 	{
-		Image I2 = Instantiate(Dialog);
+		Image dialog = Instantiate(Dialog);
 		
-		I2.GetComponent<DialogManager2>().Statments = new string[s.Length];
+		dialog.GetComponent<DialogManager2>().Statments = new string[s.Length];
 		
-		I2.gameObject.transform.SetParent (Canvas.transform, false);
+		dialog.gameObject.transform.SetParent (Canvas.transform, false);
 		for(var j = 0; j < s.Length; j++)
-			I2.GetComponent<DialogManager2>().Statments[j] = s[j];
+			dialog.GetComponent<DialogManager2>().Statments[j] = s[j];
 	}
 	
 

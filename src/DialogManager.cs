@@ -5,8 +5,8 @@ using UnityEngine.UI;
 public class DialogManager : MonoBehaviour {
 
 	public Text TutorialDialog;
-	private int x;
-	private int y;
+	private int tip;
+	private int typed;
 	public Button NextButton;
 	public Button DoneButton;
 	public Image TutorialBoard;
@@ -22,7 +22,7 @@ public class DialogManager : MonoBehaviour {
 	void Start ()
 	{
 		TutorialIcon.gameObject.SetActive (true);
-		TutorialIcon.GetComponent <Image> ().sprite = icons[x];
+		TutorialIcon.GetComponent <Image> ().sprite = icons[tip];
 		NextButton.gameObject.SetActive(false);
 		DoneButton.gameObject.SetActive(false);
 		TutorialDialog.text = Statments[0];
@@ -51,13 +51,13 @@ public class DialogManager : MonoBehaviour {
 		{
 			
 			TutorialDialog.text+=c;
-			y++;
+			typed++;
 
 			yield return new WaitForSeconds(0.05f);
 
-			if(y==story.Length)
+			if(typed==story.Length)
 			{
-				if(x<Statments.Length-1)
+				if(tip<Statments.Length-1)
 				{
 					NextButton.gameObject.SetActive(true);
 				}
@@ -73,16 +73,16 @@ public class DialogManager : MonoBehaviour {
 	public void NextTut()
 	{
 		NextButton.gameObject.SetActive(false);
-		y=0;
-		if(x<Statments.Length-1)
+		typed=0;
+		if(tip<Statments.Length-1)
 		{
-			x++;
+			tip++;
 		}
 		
-		if (x>=2&&x<=8)
+		if (tip>=2&&tip<=8)
 		{
 			TutorialIcon.gameObject.SetActive (true);
-			TutorialIcon.GetComponent <Image> ().sprite=icons[x-2];
+			TutorialIcon.GetComponent <Image> ().sprite=icons[tip-2];
 		}
 		else
 		{
@@ -91,7 +91,7 @@ public class DialogManager : MonoBehaviour {
 		}
 		
 		
-		TutorialDialog.text = Statments[x];
+		TutorialDialog.text = Statments[tip];
 		story= TutorialDialog.GetComponent<Text>().text;
 		TutorialDialog.text= string.Empty;
 		StartCoroutine("PlayText");

@@ -5,8 +5,8 @@ using UnityEngine.UI;
 public class DialogManager2 : MonoBehaviour {
 	
 	public Text TutorialDialog;
-	private int x;
-	private int y;
+	private int tip;
+	private int typed;
 	public Button NextButton;
 	public Button DoneButton;
 	public Image TutorialBoard;
@@ -39,13 +39,13 @@ public class DialogManager2 : MonoBehaviour {
 		{
 			
 			TutorialDialog.text+=c;
-			y++;
+			typed++;
 			
 			yield return new WaitForSeconds(0.05f);
 			
-			if(y==story.Length)
+			if(typed==story.Length)
 			{
-				if(x<Statments.Length-1)
+				if(tip<Statments.Length-1)
 				{
 					NextButton.gameObject.SetActive(true);
 				}
@@ -71,16 +71,16 @@ public class DialogManager2 : MonoBehaviour {
 	public void NextTut()
 	{
 		NextButton.gameObject.SetActive(false);
-		y=0;
-		if(x<Statments.Length-1)
+		typed=0;
+		if(tip<Statments.Length-1)
 		{
-			x++;
+			tip++;
 		}
 		
 		
 	
 		
-		TutorialDialog.text = Statments[x];
+		TutorialDialog.text = Statments[tip];
 		story= TutorialDialog.GetComponent<Text>().text;
 		TutorialDialog.text= string.Empty;
 		StartCoroutine("PlayText");

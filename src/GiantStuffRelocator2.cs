@@ -34,8 +34,8 @@ public class GiantStuffRelocator2 : MonoBehaviour {
 
 			if (chest1 != null)
 			{
-				GameObject C1 = Instantiate (chest1);
-				C1.gameObject.transform.position = new Vector2 (this.transform.position.x + rand1 , this.transform.position.y+ rand2);
+				GameObject chest = Instantiate (chest1);
+				chest.gameObject.transform.position = new Vector2 (this.transform.position.x + rand1 , this.transform.position.y+ rand2);
 				
 				
 			}

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class MaokaiTiny : MonoBehaviour {
     public GameObject player0;
-    private float rand3;
+    private float damage;
 	// Use this for initialization
 	void Start () {
         player0 = GameObject.FindGameObjectWithTag("Player");
@@ -32,19 +32,19 @@ public class MaokaiTiny : MonoBehaviour {
         {
             // Base damage 12 to 17; shield 1 divides it by 1.5, shield 2 by 2, and any other value
             // takes it in full.
-            rand3 = Random.Range(12f, 17f);
+            damage = Random.Range(12f, 17f);
             // The Animator must have a "Tinyactive" bool parameter.
             GetComponent<Animator>().SetBool("Tinyactive", true);
             if (PlayerPrefs.GetInt("shield") == 1)
             {
-                rand3 = rand3 / 1.5f;
+                damage = damage / 1.5f;
             }
             else if (PlayerPrefs.GetInt("shield") == 2)
             {
-                rand3 = rand3 / 2f;
+                damage = damage / 2f;
             }
             // The cast truncates: 15.9 with shield 1 becomes 10.6, taking 10 health.
-            PlayerPrefs.SetInt("life1pref", PlayerPrefs.GetInt("life1pref") - (int)rand3);
+            PlayerPrefs.SetInt("life1pref", PlayerPrefs.GetInt("life1pref") - (int)damage);
             player0.GetComponent<Player>().SetCurrentLifeText();
         }
     }

@@ -8,7 +8,7 @@ public class SpecialTrap : MonoBehaviour {
 	public Text DmgTaken;
 
 	//var for internal calc
-	private float rand3;
+	private float damage;
 
 	//referece to the player
 	private GameObject player0;
@@ -38,22 +38,22 @@ public class SpecialTrap : MonoBehaviour {
 			// Damage applies only while the trap shows TrapSprites[1].
 			if (gameObject.GetComponent<SpriteRenderer>().sprite == TrapSprites[1])
 			{
-				//if his collision is sensored while the trap is active then he takes rand3 dmg 
+				//if his collision is sensored while the trap is active then he takes the damage 
 				if(PlayerPrefs.GetInt("hitted")==0)
 				{
 					// Base damage is 2 to 6. Shield 1 divides it by 1.5 and shield 2 by 2, then it
 					// is truncated, e.g. 5.4 with shield 2 gives 2.
-					rand3 = Random.Range (2f, 6f);
+					damage = Random.Range (2f, 6f);
 					if (PlayerPrefs.GetInt ("shield") == 1)
-						rand3 = rand3 / 1.5f;
+						damage = damage / 1.5f;
 					else if (PlayerPrefs.GetInt ("shield") == 2)
-						rand3 = rand3 / 2f;
+						damage = damage / 2f;
 
-					PlayerPrefs.SetInt ("life1pref", (PlayerPrefs.GetInt("life1pref") - (int)rand3));
+					PlayerPrefs.SetInt ("life1pref", (PlayerPrefs.GetInt("life1pref") - (int)damage));
 					player0.gameObject.GetComponent<Player> ().SetCurrentLifeText ();
 
 					player0.gameObject.GetComponent<Animator> ().SetBool ("hit", true);
-					DmgTaken.text = "-" + ((int)rand3) + "HP";
+					DmgTaken.text = "-" + ((int)damage) + "HP";
 					// The template text is set before cloning so the copy shows this hit. Passing
 					// false keeps the clone's local layout under the canvas.
 					Text clone = Instantiate (DmgTaken);

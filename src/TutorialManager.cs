@@ -9,8 +9,8 @@ using UnityEngine.UI;
 public class TutorialManager : MonoBehaviour
 {
     public Text TutorialDialog;
-    int x;
-    int y;
+    int tip;
+    int typed;
     public Button NextButton;
     public Button DoneButton;
     public Image TutorialBoard;
@@ -55,13 +55,13 @@ public class TutorialManager : MonoBehaviour
         {
             TutorialDialog.text += c;
             
-            y++;
+            typed++;
             yield return new WaitForSeconds(0.05f);
-            // y counts the characters typed for the current tip; the button only appears once the
+            // typed counts the characters of the current tip so far; the button only appears once the
             // whole tip is typed. An empty tip would never show a button.
-            if (y == story.Length)
+            if (typed == story.Length)
             {
-                if(x <  Statments.Length- 1)
+                if(tip <  Statments.Length- 1)
                 {
                     NextButton.gameObject.SetActive(true);
                 }
@@ -81,30 +81,30 @@ public class TutorialManager : MonoBehaviour
     }
     /// <summary>
     /// Clicking Next before typing ends is not possible because the button stays hidden until then,
-    /// so two typing loops never share y.
+    /// so two typing loops never share typed.
     /// </summary>
     public void NextTut()
     {
         NextButton.gameObject.SetActive(false);
-        y = 0;
+        typed = 0;
         
-        // Keeps x at the last index, so Statments[x] never goes out of range.
-        if (x < Statments.Length-1)
+        // Keeps tip at the last index, so Statments[tip] never goes out of range.
+        if (tip < Statments.Length-1)
         {
-            x++;
+            tip++;
         }
         // Index 2 maps to icons[0] and index 8 to icons[6]; other tips hide the icon.
-        if (x >= 2 && x <= 8)
+        if (tip >= 2 && tip <= 8)
         {
             TutorialIcon.gameObject.SetActive(true);
-            TutorialIcon.GetComponent<Image>().sprite = icons[x-2];
+            TutorialIcon.GetComponent<Image>().sprite = icons[tip-2];
         }
         else
         {
             TutorialIcon.gameObject.SetActive(false);
         }
             
-        TutorialDialog.text = Statments[x];
+        TutorialDialog.text = Statments[tip];
         // Read back from the Text component, so story holds exactly what the label accepted, then
         // the label is cleared for typing.
         story = TutorialDialog.GetComponent<Text>().text;

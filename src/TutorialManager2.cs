@@ -9,8 +9,8 @@ using UnityEngine.UI;
 public class TutorialManager2 : MonoBehaviour
 {
     public Text TutorialDialog;
-    int x;
-    int y;
+    int tip;
+    int typed;
     public Button NextButton;
     public Button DoneButton;
     public Image TutorialBoard;
@@ -48,8 +48,8 @@ public class TutorialManager2 : MonoBehaviour
         StartCoroutine("PlayText");
     }
     /// <summary>
-    /// One character per 0.05 seconds; Next or Done appears only after the last character, when y
-    /// equals the tip length.
+    /// One character per 0.05 seconds; Next or Done appears only after the last character, when
+    /// typed equals the tip length.
     /// </summary>
     IEnumerator PlayText()
     {
@@ -57,11 +57,11 @@ public class TutorialManager2 : MonoBehaviour
         {
             TutorialDialog.text += c;
 
-            y++;
+            typed++;
             yield return new WaitForSeconds(0.05f);
-            if (y == story.Length)
+            if (typed == story.Length)
             {
-                if (x < Statments.Length - 1)
+                if (tip < Statments.Length - 1)
                 {
                     NextButton.gameObject.SetActive(true);
                 }
@@ -80,30 +80,30 @@ public class TutorialManager2 : MonoBehaviour
 
     }
     /// <summary>
-    /// Resets y before the next tip starts typing, otherwise the length check would never match and
-    /// no button would appear.
+    /// Resets typed before the next tip starts typing, otherwise the length check would never match
+    /// and no button would appear.
     /// </summary>
     public void NextTut()
     {
         NextButton.gameObject.SetActive(false);
-        y = 0;
+        typed = 0;
 
-        // The clamp keeps x at 9 at most.
-        if (x < Statments.Length - 1)
+        // The clamp keeps tip at 9 at most.
+        if (tip < Statments.Length - 1)
         {
-            x++;
+            tip++;
         }
-        if (x >= 2 && x <= 8)
+        if (tip >= 2 && tip <= 8)
         {
             TutorialIcon.gameObject.SetActive(true);
-            TutorialIcon.GetComponent<Image>().sprite = icons[x-2];
+            TutorialIcon.GetComponent<Image>().sprite = icons[tip-2];
         }
         else
         {
             TutorialIcon.gameObject.SetActive(false);
         }
 
-        TutorialDialog.text = Statments[x];
+        TutorialDialog.text = Statments[tip];
         story = TutorialDialog.GetComponent<Text>().text;
         TutorialDialog.text = string.Empty;
         StartCoroutine("PlayText");
